@@ -1,0 +1,65 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+using GoogleMobileAds;
+
+public class Ads : MonoBehaviour {
+
+	private bool testMode = false;
+	
+	private string admobAdsId;
+	
+	private InterstitialAd interstial;
+	
+	public static Ads instance;
+	
+	private string androidAdmobId = "YOUR_ADMOB_INTERSTITIAL_ID";
+	private string iosAdmobId = string.Empty;
+	
+	
+	void Awake ()
+	{
+		// First instance survives scene loads; any later copy destroys itself so only one ad
+		// manager exists.
+		if(instance == null)
+		{
+			instance = this;
+			DontDestroyOnLoad(gameObject);
+		}
+		else if(instance != this)
+		{
+			Destroy(gameObject);
+		}
+	}
+	
+	void Start () {
+		admobAdsId = androidAdmobId;
+		
+		
+	}
+	
+	public void RequestInterstitial()  {
+		// Each call builds a new interstitial, replacing the previous one; call before
+		// ShowInterstitial.
+		interstial = new InterstitialAd(admobAdsId);
+
+		AdRequest request = new AdRequest.Builder().Build();
+		// Load the ad with our request
+		interstial.LoadAd(request);
+		
+	}
+	
+	public void ShowInterstitial()
+	{
+		
+		// Nothing is shown until the ad has loaded; an unrequested interstitial field here is
+		// null.
+		if (interstial.IsLoaded())
+		{
+			interstial.Show();
+		}
+	}
+	
+	private void reloadAdmob()
+	{
+	}
+}
