@@ -53,7 +53,10 @@ public static class Program
         Button(null, "BtnPlay", new GameObject("StartController").AddComponent<StartController>().BtnPlay);
         var audio = new GameObject("AudioPlay");
         audio.AddComponent<AudioSource>();
-        audio.AddComponent<AudioPlay>().clickClip = new AudioClip { name = "click" };
+        var play = audio.AddComponent<AudioPlay>();
+        play.clickClip = new AudioClip { name = "click" };
+        play.rightClip = new AudioClip { name = "right" };
+        play.wrongClip = new AudioClip { name = "wrong" };
         new GameObject("Ads").AddComponent<Ads>();
         new GameObject("RewardAds").AddComponent<RewardAds>();
     }

@@ -7,6 +7,8 @@ public class AudioPlay : MonoBehaviour {
 	public static AudioPlay instance;
 	
 	public AudioClip clickClip;
+	public AudioClip rightClip;
+	public AudioClip wrongClip;
 	
 	
 	public AudioSource audio;
@@ -49,6 +51,16 @@ public class AudioPlay : MonoBehaviour {
 		
 		// PlayOneShot lets clicks overlap without cutting off a sound already playing.
 		audio.PlayOneShot(clickClip);
+	}
+	
+	public void PlayRight()
+	{
+		audio.PlayOneShot(rightClip);
+	}
+	
+	public void PlayWrong()
+	{
+		audio.PlayOneShot(wrongClip);
 	}
 	
 	

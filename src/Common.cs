@@ -48,10 +48,12 @@ public class Common : MonoBehaviour {
 	
 	public static void WrongSound()
 	{
+		AudioPlay.instance.PlayWrong();
 	}
 	
 	public static void RightSound()
 	{
+		AudioPlay.instance.PlayRight();
 	}
 	
 	

@@ -58,6 +58,7 @@ public class GameTests
         Spell(word.Substring(1));
         Assert.Contains("panel: canvasSS", screen);
         Assert.Equal(1, Common.GetInt(Common.CURR_LEVEL));
+        Assert.Contains("sound: right", console.ToString());
         Assert.Contains("interstitial ad shows", console.ToString());
 
         Do("press BtnNext");
@@ -73,6 +74,8 @@ public class GameTests
         string word = Word(1);
         Spell(word.Substring(1, word.Length - 2) + Tiles.First(t => !word.Contains(t[0]))[0]);
         Assert.Contains("panel: canvasFalse", screen);
+        Assert.Contains("sound: wrong", console.ToString());
+        Assert.DoesNotContain("sound: right", console.ToString());
         string shown = screen;
         Assert.Equal(shown, Do("tap " + Boxes[1]));
 
