@@ -33,6 +33,10 @@ public class GameTests
 
     static string Word(int level) => Resources.Load<TextAsset>("levels").text.Split('\n')[level - 1].Split(',')[0].ToUpper();
 
+    // The first letter given, every other box empty and the focus on box 1.
+    static string[] EmptyBoxes(string word) =>
+        new[] { word[0] + "_0", "[_1]" }.Concat(Enumerable.Range(2, word.Length - 2).Select(i => "_" + i)).ToArray();
+
     void Play()
     {
         Do("press BtnPlay");
@@ -50,7 +54,7 @@ public class GameTests
         string word = Word(1);
         Do("press BtnPlay");
         Assert.StartsWith("LEVEL 1 HINTS(5)\n", screen);
-        Assert.Equal(new[] { word[0] + "_0", "[_1]" }.Concat(Enumerable.Range(2, word.Length - 2).Select(i => "_" + i)), Boxes);
+        Assert.Equal(EmptyBoxes(word), Boxes);
         Assert.Equal(16, Tiles.Length);
         Assert.All(word, letter => Assert.True(Tiles.Count(t => t[0] == letter) >= word.Count(l => l == letter)));
 
@@ -124,7 +128,7 @@ public class GameTests
         string word = Word(1);
         Spell(word.Substring(1, 1));
         Do("press BtnClearAll");
-        Assert.Equal(new[] { word[0] + "_0", "[_1]" }.Concat(Enumerable.Range(2, word.Length - 2).Select(i => "_" + i)), Boxes);
+        Assert.Equal(EmptyBoxes(word), Boxes);
         Assert.Equal(16, Tiles.Length);
     }
 
