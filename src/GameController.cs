@@ -383,11 +383,13 @@ public class GameController : MonoBehaviour
     
 
     /// <summary>
-    /// Puts the tile's letter into the focused box, hides the tile and records the pair. Once every
-    /// box is filled, taps stay blocked until BtnContinue or the next scene load.
+    /// Puts the tile's letter into the focused box, hides the tile and records the pair, and returns
+    /// whether it did: with every box filled there is no focused box. Once every box is filled, taps
+    /// stay blocked until BtnContinue or the next scene load.
     /// </summary>
-    void SetLetter(string _letter, int _i, int _j)
+    bool SetLetter(string _letter, int _i, int _j)
     {
+        if (bFill[currIndex]) return false;
         Debug.Log(_letter + " - " + _i + " - " + _j);
 
         //ẩn option đã chọn
@@ -425,6 +427,7 @@ public class GameController : MonoBehaviour
             SetNextFocus();
         }
 
+        return true;
     }
 
     bool CheckFinish()
@@ -626,23 +629,21 @@ public class GameController : MonoBehaviour
     public void BtnHints()
     {
         Common.ClickSound(); 
-        // A hint is spent only while the stored count is above zero.
+        // A hint is spent only while the stored count is above zero, and only when it fills a box.
         int hints = Common.GetInt(Common.NUM_HINT);
-        if(hints > 0)
+        if(hints > 0 && DoHint())
         {
             hints--; 
             Common.SetInt(Common.NUM_HINT, hints);
             UpdateHintVal(); 
-
-            DoHint(); 
         }
     }
 
     /// <summary>
-    /// Fills the focused box with a visible tile showing the right letter. The break leaves only
-    /// the inner loop, so a match in row 1 replaces one found in row 0.
+    /// Fills the focused box with a visible tile showing the right letter and returns whether it
+    /// did. The break leaves only the inner loop, so a match in row 1 replaces one found in row 0.
     /// </summary>
-    void DoHint()
+    bool DoHint()
     {
         string currLetter = currWord[currIndex].ToString();
 
@@ -668,8 +669,9 @@ public class GameController : MonoBehaviour
 
         if (hintI > -1)
         {
-            SetLetter(currLetter, hintI, hintJ);
+            return SetLetter(currLetter, hintI, hintJ);
         }
+        return false;
     }
 
     public void BtnClearAll()

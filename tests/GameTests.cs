@@ -85,6 +85,10 @@ public class GameTests
 
         Do("press BtnContinue");
         Assert.DoesNotContain("canvasFalse", screen);
+        // With every box filled, neither a tile nor a hint changes a box, and no hint is spent.
+        shown = screen;
+        Assert.Equal(shown, Do("tap " + Tiles[0]));
+        Assert.Equal(shown, Do("press BtnHints"));
         Do("tap " + Boxes[1]);
         Assert.Equal("[_1]", Boxes[1]);
     }
@@ -107,16 +111,20 @@ public class GameTests
     }
 
     [Fact]
-    public void AHintCostsOneAndFillsTheFocusedBoxButNoneIsSpentAtZero()
+    public void AHintCostsOneAndFillsTheFocusedBoxButNoneIsSpentAtZeroOrWithoutATileToFillIt()
     {
         Play();
+        Spell(Word(1).Substring(2, 1));
+        string shown = screen;
+        Assert.Equal(shown, Do("press BtnHints"));
+        Do("tap " + Boxes[1]);
         Do("press BtnHints");
         Assert.StartsWith("LEVEL 1 HINTS(4)\n", screen);
         Assert.Equal(Word(1)[1] + "_1", Boxes[1]);
         Assert.Equal(15, Tiles.Length);
 
         Common.SetInt(Common.NUM_HINT, 0);
-        string shown = screen;
+        shown = screen;
         Assert.Equal(shown, Do("press BtnHints"));
         Assert.Equal(0, Common.GetInt(Common.NUM_HINT));
     }
