@@ -38,8 +38,12 @@ public class Ads : MonoBehaviour {
 	}
 	
 	public void RequestInterstitial()  {
-		// Each call builds a new interstitial, replacing the previous one; call before
+		// Each call builds a new interstitial and destroys the previous one; call before
 		// ShowInterstitial.
+		if (interstial != null)
+		{
+			interstial.Destroy();
+		}
 		interstial = new InterstitialAd(admobAdsId);
 
 		AdRequest request = new AdRequest.Builder().Build();

@@ -24,6 +24,8 @@ namespace GoogleMobileAds.Api
         public bool IsLoaded() => loaded;
 
         public void Show() => Console.WriteLine("interstitial ad shows: " + adUnitId);
+
+        public void Destroy() => loaded = false;
     }
 
     public class AdFailedToLoadEventArgs : EventArgs { }
