@@ -8,7 +8,7 @@ public class Ads : MonoBehaviour {
 	
 	private string admobAdsId;
 	
-	private InterstitialAd interstial;
+	private InterstitialAd interstitial;
 	
 	public static Ads instance;
 	
@@ -40,15 +40,15 @@ public class Ads : MonoBehaviour {
 	public void RequestInterstitial()  {
 		// Each call builds a new interstitial and destroys the previous one; call before
 		// ShowInterstitial.
-		if (interstial != null)
+		if (interstitial != null)
 		{
-			interstial.Destroy();
+			interstitial.Destroy();
 		}
-		interstial = new InterstitialAd(admobAdsId);
+		interstitial = new InterstitialAd(admobAdsId);
 
 		AdRequest request = new AdRequest.Builder().Build();
 		// Load the ad with our request
-		interstial.LoadAd(request);
+		interstitial.LoadAd(request);
 		
 	}
 	
@@ -57,9 +57,9 @@ public class Ads : MonoBehaviour {
 		
 		// Nothing is shown until the ad has loaded; an unrequested interstitial field here is
 		// null.
-		if (interstial.IsLoaded())
+		if (interstitial.IsLoaded())
 		{
-			interstial.Show();
+			interstitial.Show();
 		}
 	}
 	
