@@ -222,7 +222,7 @@ public class GameController : MonoBehaviour
 
         for (int i = 0; i < word.Length; i++)
         {
-            RevStrFromLst(alphLst, optLetterLst[i]);
+            RemoveStrFromLst(alphLst, optLetterLst[i]);
         }
 
         int rem = 16 - optLetterLst.Count;
@@ -253,7 +253,7 @@ public class GameController : MonoBehaviour
         }
     }
 
-    void RevStrFromLst(List<string> lst, string s)
+    void RemoveStrFromLst(List<string> lst, string s)
     {
         int removeIndex = 0;
         for (int i = 0; i < lst.Count; i++)
