@@ -125,9 +125,9 @@ public class GameController : MonoBehaviour
         // Screen.height over canvas height converts canvas units to pixels. The image centre is
         // 150 canvas units below the top, minus half the image height (0.52 of screen width). For
         // example, 1080×1920 with factor 1.5 gives 1920 - 225 - 280.8 = 1414.2.
-        float imgY = (Screen.height - 100 * (Screen.height / canvas.GetComponent<RectTransform>().rect.height) * 1.5f) - logoW_H_ratio * (float)Screen.width / 2;
-        InstBg(bgPrefab, 0.5f * (float)Screen.width, imgY, logoW_H_ratio * (float)Screen.width + (100 * (Screen.height / canvas.GetComponent<RectTransform>().rect.height) * 0.75f));
-        GameObject logoImgInst = InstGO(centerImgPrefab, (Vector2)Camera.main.ScreenToWorldPoint(new Vector2((float)Screen.width * 0.5f, imgY)), logoW_H_ratio * Screen.width);
+        float imgY = (Screen.height - 100 * (Screen.height / canvas.GetComponent<RectTransform>().rect.height) * 1.5f) - logoW_H_ratio * Screen.width / 2;
+        InstBg(bgPrefab, 0.5f * Screen.width, imgY, logoW_H_ratio * Screen.width + (100 * (Screen.height / canvas.GetComponent<RectTransform>().rect.height) * 0.75f));
+        GameObject logoImgInst = InstGO(centerImgPrefab, Camera.main.ScreenToWorldPoint(new Vector2(Screen.width * 0.5f, imgY)), logoW_H_ratio * Screen.width);
         logoImgInst.GetComponent<SpriteRenderer>().sortingOrder = 500; //tam hien thi giua screen 
 
         int wordLen = currWord.Length;
@@ -192,7 +192,7 @@ public class GameController : MonoBehaviour
         GameObject instGO = GameObject.Instantiate(_go, pos, Quaternion.identity);
         // Background is 99% of screen width and the given pixel height. Scale divides by the
         // sprite's pixel size, so sizes match screen pixels only for 100 pixels-per-unit sprites.
-        float localW = (float)Screen.width * 0.99f / instGO.GetComponent<SpriteRenderer>().sprite.rect.width;
+        float localW = Screen.width * 0.99f / instGO.GetComponent<SpriteRenderer>().sprite.rect.width;
         float localH = height / instGO.GetComponent<SpriteRenderer>().sprite.rect.height;
         instGO.transform.localScale = new Vector2(localW, localH);
     }
