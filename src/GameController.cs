@@ -402,8 +402,7 @@ public class GameController : MonoBehaviour
         bFill[currIndex] = true;
 
         //add index vào queue
-        OPT_SET os = new OPT_SET(_i, _j, currIndex);
-        optsetLst.Add(os);
+        optsetLst.Add(new OPT_SET(_i, _j, currIndex));
 
         DestroyFocus(); 
 
@@ -432,7 +431,6 @@ public class GameController : MonoBehaviour
 
     bool CheckFinish()
     {
-        bool _flag = true;
         string currAns = string.Empty; 
         for(int i = 0; i < letterInstArr.Length; i++)
         {
@@ -441,31 +439,20 @@ public class GameController : MonoBehaviour
             currAns += letterInstArr[i].GetComponentInChildren<TextMeshPro>().text;
         }
 
-        if(currAns == currWord)
-        {
-            _flag = true; 
-        }
-        else
-        {
-            _flag = false;
-        }
-
-        return _flag;
+        return currAns == currWord;
     }
 
     bool FillAll()
     {
-        bool _flag = true;
         for (int i = 0; i < bFill.Length; i++)
         {
             if (!bFill[i])
             {
-                _flag = false;
-                break;
+                return false;
             }
         }
 
-        return _flag;
+        return true;
     }
 
     void SetNextFocus()
@@ -745,10 +732,7 @@ public class GameController : MonoBehaviour
     string[] GetCurrLevelInfo(int currLevel)
     {
         string[] totalLines = ReadAllLines(texAsset);
-        string aLine = totalLines[currLevel];
-        string[] result = aLine.Split(',');
-
-        return result; 
+        return totalLines[currLevel].Split(',');
     }
 
     /// <summary>
