@@ -389,7 +389,10 @@ public class GameController : MonoBehaviour
     /// </summary>
     bool SetLetter(string _letter, int _i, int _j)
     {
-        if (bFill[currIndex]) return false;
+        if (bFill[currIndex])
+        {
+            return false;
+        }
         Debug.Log(_letter + " - " + _i + " - " + _j);
 
         //ẩn option đã chọn
